@@ -1,6 +1,5 @@
 namespace LanriZo.admin
 {
-    using BLL;
     using ConstName;
     using Hxj;
     using Hxj.Common;
