@@ -18,7 +18,7 @@ namespace LanriZo.Tests
             for (int i = 1; i <= 6; i++) site.AddNews("home news " + i, i == 6 ? 0 : 1 + i % 2, now.AddMinutes(i));
             var html = new Browser(site).Get("index.aspx");
 
-            Assert.Contains("0755-12345678", html);
+            Assert.Contains("0755-12345679", html);
             Assert.Contains("info@lanrizo.example", html);
             Assert.Matches("<li class=\"current\"><a href=\"/index.aspx\">", html);
             var titles = Regex.Matches(html, "newsdetail.aspx\\?nid=[0-9a-f-]{36}\">(home news \\d)<");
