@@ -103,6 +103,11 @@ namespace LanriZo.Tests
             return Send(request);
         }
 
+        public HttpResponseMessage Fetch(string url)
+        {
+            return client.GetAsync(new Uri(new Uri(site.BaseUrl), url)).Result;
+        }
+
         private string Send(HttpRequestMessage request)
         {
             var response = client.SendAsync(request).Result;
@@ -143,7 +148,7 @@ namespace LanriZo.Tests
                 if (selected != null) form.Add(Pair(m.Groups[1].Value, WebUtility.HtmlDecode(Attr(selected, "value"))));
             }
             foreach (Match m in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-                form.Add(Pair(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
+                form.Add(Pair(m.Groups[1].Value, WebUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "^\r?\n", ""))));
             foreach (var field in fields ?? new Dictionary<string, string>())
             {
                 var name = Name(field.Key);
