@@ -71,6 +71,17 @@ namespace LanriZo.Tests
             return nid;
         }
 
+        /// <summary>A browser signed in as the seeded back-office user.</summary>
+        public Browser SignIn()
+        {
+            var browser = new Browser(this);
+            browser.Get("admin/login.aspx");
+            browser.Fetch("verifycode.ashx");
+            browser.Post("btnlogin", new Dictionary<string, string> { { "txtusername", "admin" }, { "txtpasswd", "admin123" }, { "txtvcode", browser.Cookie("verifycode") } });
+            Assert.Equal("/admin/main.aspx", browser.Url);
+            return browser;
+        }
+
         public void Dispose()
         {
             Process.Start("kill", "-TERM " + server.Id).WaitForExit();
