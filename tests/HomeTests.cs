@@ -24,7 +24,9 @@ namespace LanriZo.Tests
             var titles = Regex.Matches(html, "newsdetail.aspx\\?nid=[0-9a-f-]{36}\">(home news \\d)<");
             Assert.Equal(new[] { "home news 5", "home news 4", "home news 3", "home news 2", "home news 1" },
                 new[] { titles[0], titles[1], titles[2], titles[3], titles[4] }.Select(m => m.Groups[1].Value));
-            Assert.Matches("introduction.aspx\"><img src=\"/webpic/images/1.gif\"[\\s\\S]*2.gif[\\s\\S]*3.gif[\\s\\S]*4.gif", html);
+            var slides = Regex.Matches(System.IO.File.ReadAllText(site.Site + "/config/flashconfig.xml"), "<Link>(.*)</Link>\\s*<Item_url>(.*)</Item_url>");
+            Assert.Equal(4, slides.Count);
+            Assert.Matches(string.Join("[\\s\\S]*", slides.Cast<Match>().Select(m => "<a href=\"" + m.Groups[1].Value + "\"><img src=\"/" + m.Groups[2].Value + "\"")), html);
         }
     }
 }
