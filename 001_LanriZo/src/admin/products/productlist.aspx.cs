@@ -98,6 +98,10 @@ namespace LanriZo.admin.products
             {
                 where = where.And(data_products._.status == ddlstate.Value);
             }
+            if (ddlcate.SelectedValue != "0")
+            {
+                where = where.And(data_products._.pcid == ddlcate.SelectedValue);
+            }
 
             var query = LanraviaDatabase.Default.From<data_products>().Where(where)
                 .OrderBy(data_products._.subtime.Desc);
