@@ -43,7 +43,10 @@ namespace LanriZo.Tests
 
             Assert.Contains("alert(\"验证码错误!\")", browser.Post("btnMessage", Form("msg wrong code", "a@b.com", "XXXXX")));
             Assert.Contains("alert(\"邮箱格式错误!\")", browser.Post("btnMessage", Form("msg bad email", "not-an-email", code.ToLower())));
-            Assert.Equal(0, Count("msg wrong code") + Count("msg bad email"));
+            var noName = Form("msg no name", "a@b.com", code);
+            noName["txtuname"] = "";
+            Assert.DoesNotContain("alert(", browser.Post("btnMessage", noName));
+            Assert.Equal(0, Count("msg wrong code") + Count("msg bad email") + Count("msg no name"));
 
             Assert.Contains("alert(\"感谢您的留言!\");location.href=\"message.aspx\"", browser.Post("btnMessage", Form("  msg good  ", "a@b.com", code)));
             Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM base_message WHERE mtitle = 'msg good' AND uname = 'Visitor' AND email = 'a@b.com' AND mcontent = 'Hello' AND status = 0 AND subip = '127.0.0.1' AND length(mid) = 36 AND subtime > datetime('now', 'localtime', '-1 minute')"));
