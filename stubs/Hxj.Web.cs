@@ -47,7 +47,7 @@ namespace Hxj.Web
 
         public static string ShowModalDialogString(string url, int width, int height)
         {
-            return "window.open(" + Quote(url) + ", '_blank', 'width=" + width + ",height=" + height + "');";
+            return "window.open('" + HttpUtility.JavaScriptStringEncode(url) + "', '_blank', 'width=" + width + ",height=" + height + "');";
         }
     }
 

@@ -33,7 +33,8 @@ namespace LanriZo.Tests
             Assert.Equal(new[] { "catalog msg two" }, Regex.Matches(browser.Post("btnSearch", search), ">(catalog[^<]*)</a>").Cast<Match>().Select(m => m.Groups[1].Value));
             Assert.Contains("<td>未读</td>", browser.Html);
             var mid = Regex.Match(browser.Html, "message\\.aspx\\?mid=([0-9a-f-]{36})").Groups[1].Value;
-            Assert.Contains("window.open(\"message.aspx?mid=" + mid + "\"", browser.Html);
+            var onclick = Regex.Match(browser.Html, "onclick=\"([^\"]*)\">catalog msg two<").Groups[1].Value;
+            Assert.Equal("window.open('message.aspx?mid=" + mid + "', '_blank', 'width=500,height=500');return false;", onclick);
 
             var html = browser.Get("admin/message.aspx?mid=" + mid);
             foreach (var text in new[] { "catalog msg two", "Ann", "ann@b.com", "Tom &amp; Jerry", "127.0.0.1", DateTime.Now.ToString("yyyy-MM-dd") })
