@@ -13,12 +13,14 @@ namespace LanriZo
         public void ProcessRequest(HttpContext context)
         {
             Hxj.Common.VerifyCode.VerifyCodeHelper vch = new VerifyCodeHelper();
-            vch.GetneralCodeImage();
-            System.Drawing.Bitmap bitmap = vch.GetneralCodeImage();
-            Common.SetVerifycodeCookie(vch.VerifyCodeText);
-            context.Response.ClearContent();
-            context.Response.ContentType = "image/Gif";
-            bitmap.Save(context.Response.OutputStream, ImageFormat.Gif);
+            vch.GetneralCodeImage().Dispose();
+            using (System.Drawing.Bitmap bitmap = vch.GetneralCodeImage())
+            {
+                Common.SetVerifycodeCookie(vch.VerifyCodeText);
+                context.Response.ClearContent();
+                context.Response.ContentType = "image/Gif";
+                bitmap.Save(context.Response.OutputStream, ImageFormat.Gif);
+            }
 
         }
 

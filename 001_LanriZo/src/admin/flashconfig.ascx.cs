@@ -106,7 +106,7 @@ namespace LanriZo.admin
                     return;
                 }
                 item.Item_url = info.Path.Replace("~/", "");
-                deleteimgs.Add(Path.Combine(root, olditems[0].Item_url));
+                deleteimgs.Add(Path.Combine(root, olditems[0].Item_url.TrimStart('/', '\\')));
             }
             else
             {
@@ -126,7 +126,7 @@ namespace LanriZo.admin
                     return;
                 }
                 item.Item_url = info.Path.Replace("~/", "");
-                deleteimgs.Add(Path.Combine(root, olditems[1].Item_url));
+                deleteimgs.Add(Path.Combine(root, olditems[1].Item_url.TrimStart('/', '\\')));
             }
             else
             {
@@ -145,7 +145,7 @@ namespace LanriZo.admin
                     return;
                 }
                 item.Item_url = info.Path.Replace("~/", "");
-                deleteimgs.Add(Path.Combine(root, olditems[2].Item_url));
+                deleteimgs.Add(Path.Combine(root, olditems[2].Item_url.TrimStart('/', '\\')));
             }
             else
             {
@@ -164,7 +164,7 @@ namespace LanriZo.admin
                     return;
                 }
                 item.Item_url = info.Path.Replace("~/", "");
-                deleteimgs.Add(Path.Combine(root, olditems[3].Item_url));
+                deleteimgs.Add(Path.Combine(root, olditems[3].Item_url.TrimStart('/', '\\')));
             }
             else
             {
