@@ -1,9 +1,9 @@
 #!/bin/bash
-# Serves the site folder (default 001_LanriZo/src) on 127.0.0.1:$LANRIZO_PORT (default 8080):
+# Serves the site folder (default LanriZo/src) on 127.0.0.1:$LANRIZO_PORT (default 8080):
 # fastcgi-mono-server4 behind nginx. Makes App_Data/lanrizo.db from schema.sql when it is missing.
 set -e
 here="$(cd "$(dirname "$0")" && pwd)"
-site="$(cd "${1:-$here/001_LanriZo/src}" && pwd)"
+site="$(cd "${1:-$here/LanriZo/src}" && pwd)"
 port="${LANRIZO_PORT:-8080}"
 fcgiport=$((port + 1))
 run="$(mktemp -d /tmp/lanrizo-run.XXXXXX)"

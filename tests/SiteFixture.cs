@@ -24,7 +24,7 @@ namespace LanriZo.Tests
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
             Site = Path.Combine(Path.GetTempPath(), "lanrizo-test-" + Guid.NewGuid().ToString("N"));
-            var source = Path.Combine(root, "001_LanriZo", "src");
+            var source = Path.Combine(root, "LanriZo", "src");
             foreach (var file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
             {
                 var target = Site + file.Substring(source.Length);
