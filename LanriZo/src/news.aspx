@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/masterpage/mspage.Master" AutoEventWireup="true" CodeBehind="newlist.aspx.cs" Inherits="LanriZo.newslist" %>
+<%@ Page Language="C#" MasterPageFile="~/masterpage/mspage.Master" AutoEventWireup="true" CodeBehind="news.aspx.cs" Inherits="LanriZo.newslist" %>
 <asp:Content ContentPlaceHolderID="PageMaincontent" runat="server">
     <h2><asp:Literal ID="llNews" runat="server" Text="<%$ Resources:lang, News %>" /></h2>
     <ul class="newslist">

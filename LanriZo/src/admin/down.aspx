@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="default.aspx.cs" Inherits="LanriZo.admin.down" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="down.aspx.cs" Inherits="LanriZo.admin.down" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>后台管理</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="flashconfig.ascx.cs" Inherits="LanriZo.admin.flashconfig" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="flashconfig.aspx.cs" Inherits="LanriZo.admin.flashconfig" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>首页幻灯片</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="newslist.ascx.cs" Inherits="LanriZo.admin.news.newslist" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="newslist.aspx.cs" Inherits="LanriZo.admin.news.newslist" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>新闻列表</title></head>

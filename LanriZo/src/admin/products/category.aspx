@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="category.ascx.cs" Inherits="LanriZo.admin.products.category" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="category.aspx.cs" Inherits="LanriZo.admin.products.category" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>产品分类</title></head>
