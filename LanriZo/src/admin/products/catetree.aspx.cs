@@ -32,9 +32,9 @@ namespace LanriZo.admin.products
             if (Request.QueryString["type"] == "1")
                 type = 1;
 
-            // All categories with catetype 1 are loaded once, so the recursive bind filters in
-            // memory instead of querying once per level.
-            catelist = LanraviaDatabase.Default.From<data_products_categories>().Where(data_products_categories._.catetype == 1).ToList();
+            // All product categories are loaded once, so the recursive bind filters in memory
+            // instead of querying once per level.
+            catelist = LanraviaDatabase.Default.From<data_products_categories>().Where(data_products_categories._.catetype == (int)Common.CategoryType.产品分类).ToList();
             // The root node has an empty value and only expands, so clicking it never navigates.
             TreeNode newNode = new TreeNode("根目录", "");
             newNode.SelectAction = TreeNodeSelectAction.Expand;
